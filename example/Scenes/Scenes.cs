@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace Example
+{
+	// The build settings' scene list. Nothing opens screen 7, so build index 8 stays empty.
+	static class Scenes
+	{
+		public static void Register()
+		{
+			Player.scenes[0] = ("splash", Splash.Build);
+			Player.scenes[1] = ("title", Title.Build);
+			Player.scenes[2] = ("map", Map.Build);
+		}
+	}
+}
