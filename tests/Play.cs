@@ -11,10 +11,10 @@ public abstract class Play : IDisposable
 {
 	readonly StringWriter output = new StringWriter();
 	readonly TextWriter console = Console.Out;
+	readonly string data = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 
 	protected Play()
 	{
-		string data = Path.Combine(Path.GetTempPath(), "game-tests-data");
 		if (Directory.Exists(data)) Directory.Delete(data, true);
 		Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
 		TsAdsManager.FirstTimeFlag = false;
@@ -38,5 +38,9 @@ public abstract class Play : IDisposable
 
 	protected string Show(string path) => Run("show " + path);
 
-	public void Dispose() => Console.SetOut(console);
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		if (Directory.Exists(data)) Directory.Delete(data, true);
+	}
 }
