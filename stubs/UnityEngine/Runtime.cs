@@ -30,7 +30,7 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity-stand-in", "playerprefs.txt");
+		static string FilePath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "unity-stand-in", "playerprefs.txt");
 
 		static Dictionary<string, int> Read() =>
 			File.Exists(FilePath)
