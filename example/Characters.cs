@@ -20,9 +20,6 @@ namespace Example
 			girl.HairPlace = Place(girl, "hair", out girl.arrayOfHairs);
 			girl.earRingPlace = Place(girl, "earRings", out girl.arrayOfEarRings);
 			girl.cheeksPlace = Place(girl, "cheeks", out girl.arrayOfcheeksTextures);
-			// Earrings and cheeks stay hidden until first chosen.
-			girl.earRingPlace.GetComponent<SkinnedMeshRenderer>().enabled = false;
-			girl.cheeksPlace.GetComponent<SkinnedMeshRenderer>().enabled = false;
 			return girl;
 		}
 

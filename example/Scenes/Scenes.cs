@@ -10,6 +10,9 @@ namespace Example
 			Player.scenes[0] = ("splash", Splash.Build);
 			Player.scenes[1] = ("title", Title.Build);
 			Player.scenes[2] = ("map", Map.Build);
+			Player.scenes[3] = ("bride spa", BrideSpa.Build);
+			Player.scenes[5] = ("bride make-up", BrideMakeUp.Build);
+			Player.scenes[6] = ("bride dress-up", BrideDressUp.Build);
 		}
 	}
 }
