@@ -11,8 +11,10 @@ namespace Example
 			Player.scenes[1] = ("title", Title.Build);
 			Player.scenes[2] = ("map", Map.Build);
 			Player.scenes[3] = ("bride spa", BrideSpa.Build);
+			Player.scenes[4] = ("groom dress-up", GroomDressUp.Build);
 			Player.scenes[5] = ("bride make-up", BrideMakeUp.Build);
 			Player.scenes[6] = ("bride dress-up", BrideDressUp.Build);
+			Player.scenes[7] = ("party hall", PartyHall.Build);
 		}
 	}
 }
