@@ -15,6 +15,9 @@ namespace Example
 			Player.scenes[5] = ("bride make-up", BrideMakeUp.Build);
 			Player.scenes[6] = ("bride dress-up", BrideDressUp.Build);
 			Player.scenes[7] = ("party hall", PartyHall.Build);
+			Player.scenes[9] = ("dough making", DoughMaking.Build);
+			Player.scenes[10] = ("dough baking", DoughBaking.Build);
+			Player.scenes[11] = ("topping and decoration", Topping.Build);
 		}
 	}
 }
