@@ -18,6 +18,8 @@ namespace Example
 			Player.scenes[9] = ("dough making", DoughMaking.Build);
 			Player.scenes[10] = ("dough baking", DoughBaking.Build);
 			Player.scenes[11] = ("topping and decoration", Topping.Build);
+			Player.scenes[12] = ("table", Table.Build);
+			Player.scenes[13] = ("last scene", LastParty.Build);
 		}
 	}
 }
