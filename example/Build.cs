@@ -15,6 +15,14 @@ namespace Example
 			return sprite;
 		}
 
+		// One sprite for each choice of a pick, named after it and its number.
+		public static Sprite[] Choices(string name, float width = 1f, float height = 1f, int count = 3)
+		{
+			Sprite[] choices = new Sprite[count];
+			for (int i = 0; i < count; i++) choices[i] = Art(name + i, width, height);
+			return choices;
+		}
+
 		public static GameObject Obj(string name, Transform parent = null, float x = 0f, float y = 0f)
 		{
 			GameObject o = new GameObject(name);

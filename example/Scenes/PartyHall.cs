@@ -25,13 +25,13 @@ namespace Example
 			Transform background = Obj("backGround").transform;
 			scene.mainWallSprite = new[] { Visual("wall", background, 0f, 1f, 11.4f, 4.4f), Visual("stageWall", background, 3.6f, 0.2f, 3f, 2f) };
 			scene.mainWallSprite[0].gameObject.AddComponent<BoxCollider2D>();
-			scene.arrayOfWallTexturesSprites = Sprites("wall", 11.4f, 4.4f);
+			scene.arrayOfWallTexturesSprites = Choices("wall", 11.4f, 4.4f);
 			scene.mainGroundSprite = new[] { Visual("ground", background, 0f, -2.2f, 11.4f, 2f), Visual("stageFloor", background, 3.6f, -1.2f, 3f, 0.5f) };
 			scene.mainGroundSprite[0].gameObject.AddComponent<BoxCollider2D>();
-			scene.arrayOfGroundTexturesSprites = Sprites("ground", 11.4f, 2f);
+			scene.arrayOfGroundTexturesSprites = Choices("ground", 11.4f, 2f);
 			scene.mainBallonPlace = Visual("ballons", background, 0f, 2f, 6f, 1.2f);
 			scene.mainBallonPlace.enabled = false;
-			scene.arrayOfBallonsSprites = Sprites("ballons", 6f, 1.2f);
+			scene.arrayOfBallonsSprites = Choices("ballons", 6f, 1.2f);
 
 			// The bulbs' string stays active so its collider has bounds; the bulbs hang once dropped.
 			Transform bulbs = Visual("LightingBulbPlace", background, 0f, 2.8f, 11f, 0.6f).transform;
@@ -87,7 +87,5 @@ namespace Example
 			UIButton("SteamMachineButton", canvas, scene.SteamMachineButton);
 			scene.nextButton = Inactive(UIButton("Next", canvas, scene.goToNextScene).gameObject);
 		}
-
-		static Sprite[] Sprites(string name, float width, float height) => Enumerable.Range(0, 3).Select(i => Art(name + i, width, height)).ToArray();
 	}
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using static Example.Build;
 
@@ -22,7 +21,7 @@ namespace Example
 
 			PartyTableArrangement table = Obj("PartyTableArrangement").AddComponent<PartyTableArrangement>();
 			table.tableCoverPlace = Visual("TableCover", null, 0f, -1.6f, 6f, 2f).gameObject;
-			table.arrayOfCoversTextures = Choices("tableCloth", Puzzles);
+			table.arrayOfCoversTextures = Choices("tableCloth", count: Puzzles);
 			table.arrayOfBlackTextures = new[] { Visual("BlackShade", null, 0f, 0f, 11.4f, 6.4f) };
 			table.arrayOfBlackTextures[0].color = new Color(0f, 0f, 0f, 0f);
 
@@ -60,9 +59,6 @@ namespace Example
 			table.hitPS = GameObject.Find("Hit");
 			table.nextButton = Inactive(UIButton("Next", Obj("Canvas").transform, table.goToNextScene).gameObject);
 		}
-
-		// One sprite for each choice of a pick, named after it and its number.
-		public static Sprite[] Choices(string name, int count = 3) => Enumerable.Range(0, count).Select(i => Art(name + i)).ToArray();
 
 		// The cake's eleven layers on three tiers, in the given colour.
 		public static GameObject Cake(float x, float y, Color colour)

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static Example.Build;
@@ -43,11 +42,11 @@ namespace Example
 			fruit.enabled = false;
 			scene.fruitPlace = fruit.gameObject;
 
-			scene.arrayOfBreadTextures = Sprites("breadTexture", 3f, 0.6f);
-			scene.arrayOfFlavoursTextures = Sprites("flavourTexture", 3f, 0.2f);
-			scene.arrayOfCreamsTextures = Sprites("creamTexture", 3f, 0.15f);
-			scene.arrayOfCreamsUpperTextures = Sprites("creamUpperTexture", 2.1f, 0.3f);
-			scene.arrayOfFruitsTextures = Sprites("fruitTexture", 1.2f, 1f);
+			scene.arrayOfBreadTextures = Choices("breadTexture", 3f, 0.6f);
+			scene.arrayOfFlavoursTextures = Choices("flavourTexture", 3f, 0.2f);
+			scene.arrayOfCreamsTextures = Choices("creamTexture", 3f, 0.15f);
+			scene.arrayOfCreamsUpperTextures = Choices("creamUpperTexture", 2.1f, 0.3f);
+			scene.arrayOfFruitsTextures = Choices("fruitTexture", 1.2f, 1f);
 
 			scene.indicator = Visual("indicator", null, 0f, 0f, 0.5f, 0.5f).gameObject;
 
@@ -70,7 +69,5 @@ namespace Example
 			}
 			scene.nextButton = Inactive(UIButton("Next", canvas, scene.goToNextScene).gameObject);
 		}
-
-		static Sprite[] Sprites(string name, float width, float height) => Enumerable.Range(0, 3).Select(i => Art(name + i, width, height)).ToArray();
 	}
 }
