@@ -21,8 +21,6 @@ namespace UnityEngine
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public Vector3(float x, float y) : this(x, y, 0f) { }
-
 		public static Vector3 zero => new Vector3(0f, 0f, 0f);
 
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
