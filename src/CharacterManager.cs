@@ -106,9 +106,9 @@ public class CharacterManager : MonoBehaviour
             {
                 for (int i = 0; i < 2; ++i)
                 {
-                    // The offset is taken from the current lens position, not its rest position,
-                    // so it changes as the lens moves.
-                    Vector3 move = (location - LensTransforms[i].localPosition) * 1.0f;
+                    // The offset is taken from the lens rest position, so it doesn't change as the
+                    // lens moves.
+                    Vector3 move = (location - lensOriginalPlace[i]) * 1.0f;
 
                     // Caps the shift at 0.1 units, so a pointer at (3,0,0) still moves each lens
                     // only 0.1 along x.

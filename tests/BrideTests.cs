@@ -90,6 +90,9 @@ public class BrideTests : Play
 		Assert.Contains("at (0.25, 1.1, 0)", Show("Girl/lensRight"));
 		Run("up");
 		Assert.Contains("at (0.15, 1.1, 0)", Show("Girl/lensRight"));
+		Run("down 0.2 1.1", "wait 0.0167");
+		Assert.Contains("at (0.2, 1.1, 0)", Show("Girl/lensRight"));
+		Run("up");
 		Assert.Contains("scene 6 bride dress-up", Run("click Canvas/Next", "wait 1"));
 	}
 
