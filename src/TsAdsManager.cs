@@ -72,10 +72,18 @@ public class TsAdsManager : MonoBehaviour
 			BannerPosLoc = BannerPosition.ToString ();
 			AccountNameLoc = GameAccount.ToString ();
 
-			// Only the PS values are copied, so these IDs are the ones the ad calls below use.
+			// The Apple values are copied on iOS and the PS values elsewhere, so these IDs are the
+			// ones the ad calls below use.
+#if UNITY_IOS
+			AMBannerLoc = APBannerID;
+			AMInterstitialLoc = APInterstitialID;
+			IOSUnityIDLoc = APUnityID;
+			AppleUrlLoc = AppleURL;
+#else
 			AMBannerLoc = PSBannerID;
 			AMInterstitialLoc = PSInterstitialID;
 			AndroidUnityIDLoc = PSUnityID;
+#endif
 			GooglePackageLoc = GooglePackage;
 
 			InitializeAdmobBanner ();
@@ -110,8 +118,13 @@ public class TsAdsManager : MonoBehaviour
 	}
 	public static void ShowAdmobInterstitial()
 	{
-		// Start must have run first, because interstitial stays null until then.
-		interstitial.Show();
+		// Start must have run first, because interstitial stays null until then. A shown
+		// interstitial is spent, so the next one is loaded at once.
+		if (interstitial.IsLoaded ())
+		{
+			interstitial.Show();
+			InitializeAdmobInterstitial ();
+		}
 	}
 
 	private static AdRequest createAdRequest()
@@ -144,7 +157,11 @@ public class TsAdsManager : MonoBehaviour
 	public void InitializeUnityAds()
 	{
 		string myGameId = null;
+#if UNITY_IOS
+		myGameId = IOSUnityIDLoc;
+#else
 		myGameId =  AndroidUnityIDLoc;
+#endif
 
 		if (UnityEngine.Advertisements.Advertisement.isSupported) 
 		{
@@ -181,7 +198,11 @@ public class TsAdsManager : MonoBehaviour
 
 	public static void RateUs()
 	{
+#if UNITY_IOS
+		Application.OpenURL (AppleUrlLoc);
+#else
 		Application.OpenURL ("market://details?id=" + GooglePackageLoc);
+#endif
 	}
 
 

@@ -149,6 +149,14 @@ public class TitleAndMapTests : Play
 	}
 
 	[Fact]
+	public void TheNextTripFromTheMapShowsAnInterstitialAgain()
+	{
+		PlayerPrefs.SetInt("BridePart", 1);
+		Start(2, "wait 1.1", "tap 1.6 0.6", "wait 3.5");
+		Assert.Contains("ad: interstitial shown", Start(2, "wait 1.1", "tap 1.6 0.6", "wait 2.2"));
+	}
+
+	[Fact]
 	public void UnityAdFallsBackToTheAdMobInterstitialWhenNotReady()
 	{
 		Game.Start(1);

@@ -54,10 +54,13 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request) => loaded = true;
 
-		// Shows only once loaded.
+		public bool IsLoaded() => loaded;
+
+		// Shows only once loaded, and only once: a shown interstitial is spent.
 		public void Show()
 		{
 			if (loaded) Console.WriteLine("ad: interstitial shown (" + adUnitId + ")");
+			loaded = false;
 		}
 	}
 }
