@@ -145,6 +145,7 @@ public class DecorationOfPartyHall : MonoBehaviour
 
                 fogMachine.SetActive(false);
 
+                indicator.transform.DOKill();
                 indicator.SetActive(false);
                 Panel.DOMoveX(gridPanelOriginalPos.x + 5.0f, 0.5f);
 

@@ -243,8 +243,10 @@ public class DoughMakingScene : MonoBehaviour
                                 hitPS.GetComponent<ParticleSystem>().Play();
                                 SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
                                 arrayOfTools[1].transform.DOMoveX(-10.92f, 1f);
-                                arrayOfTools[2].transform.DOMoveX(4f, 1f);
-                                stop = false;
+                                arrayOfTools[2].transform.DOMoveX(4f, 1f).OnComplete(() =>
+                                {
+                                    stop = false;
+                                });
                             });
                         });
                     });
@@ -285,8 +287,10 @@ public class DoughMakingScene : MonoBehaviour
                                 hitPS.GetComponent<ParticleSystem>().Play();
                                 SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
                                 arrayOfTools[2].transform.DOMoveX(12.88f, 1f);
-                                arrayOfTools[3].transform.DOMoveX(-3.39f, 1f);
-                                stop = false;
+                                arrayOfTools[3].transform.DOMoveX(-3.39f, 1f).OnComplete(() =>
+                                {
+                                    stop = false;
+                                });
                             });
                         });
                     });
