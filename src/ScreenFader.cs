@@ -31,7 +31,7 @@ public class ScreenFader : MonoBehaviour
 		a = Mathf.Clamp01(a);
 		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, a);
 		GUI.depth = this.Depth;
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), FadingTexture);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), FadingTexture);
 	}
 
 	/// <summary>

@@ -107,7 +107,7 @@ public class ToppingAndDecoration : MonoBehaviour {
 			// The name is set by the matching Select*At method and picks which targets are tested.
 			if (selectedItem.name == "bread") {
 				for (int i = 0; i < arrayOfBreads.Length; i++) {
-					GameObject obj = (GameObject)arrayOfBreads [i];
+					GameObject obj = arrayOfBreads [i];
 					// A drop counts when the dragged object's position lies inside a target's
 					// bounds. Each target that contains it starts its own coroutine.
 					if (obj.GetComponent<SpriteRenderer> ().bounds.Contains (selectedItem.transform.position)) {
@@ -121,7 +121,7 @@ public class ToppingAndDecoration : MonoBehaviour {
 				}
 			} else if (selectedItem.name == "flavour") {
 				for (int i = 0; i < arrayOfFlavours.Length; i++) {
-					GameObject obj = (GameObject)arrayOfFlavours [i];
+					GameObject obj = arrayOfFlavours [i];
 					if (obj.GetComponent<SpriteRenderer> ().bounds.Contains (selectedItem.transform.position)) {
 						Debug.Log ("flavour Placed,.....");
 						flavourChange = true;
@@ -131,7 +131,7 @@ public class ToppingAndDecoration : MonoBehaviour {
 				}
 			} else if (selectedItem.name == "cream") {
 				for (int i = 0; i < arrayOfCreams.Length; i++) {
-					GameObject obj = (GameObject)arrayOfCreams [i];
+					GameObject obj = arrayOfCreams [i];
 					if (obj.GetComponent<SpriteRenderer> ().bounds.Contains (selectedItem.transform.position)) {
 						Debug.Log ("cream Placed,.....");
 						creamChange = true;
