@@ -114,7 +114,6 @@ public class CharacterManager : MonoBehaviour
                     // only 0.1 along x.
                     move = Vector3.ClampMagnitude(move, 0.1f);
 
-                    Vector3 tempPoi = lensOriginalPlace[i] + move;
                     LensTransforms[i].localPosition = lensOriginalPlace[i] + move;
                 }
             }
