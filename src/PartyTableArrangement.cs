@@ -169,9 +169,9 @@ public class PartyTableArrangement : MonoBehaviour {
                         tableCoverPlace.GetComponent<SpriteRenderer>().sprite = arrayOfCoversTextures[myRandomNumber];
 
                         tableTexutreNumber = myRandomNumber;
-                        int total_ = arrayOfTableTextureForGame[myRandomNumber].transform.childCount;
+                        int total = arrayOfTableTextureForGame[myRandomNumber].transform.childCount;
 
-                        for (int i = 0; i < total_; i++) {
+                        for (int i = 0; i < total; i++) {
 
                             if (arrayOfTableTextureForGame[myRandomNumber].transform.GetChild(i).gameObject.name == "black") {
                                 arrayOfBlackHolesForGame.Add(arrayOfTableTextureForGame[myRandomNumber].transform.GetChild(i).gameObject);
@@ -240,8 +240,8 @@ public class PartyTableArrangement : MonoBehaviour {
 
         if (selectedItem != null) {
 
-            Vector3 curScreenPoint1 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
-            Vector3 curPosition = myCamera.ScreenToWorldPoint(curScreenPoint1) + offset;
+            Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
+            Vector3 curPosition = myCamera.ScreenToWorldPoint(curScreenPoint) + offset;
             selectedItem.transform.position = curPosition;
 
             if (miniGameStart == true) {
@@ -358,9 +358,9 @@ public class PartyTableArrangement : MonoBehaviour {
                     // Placing the plate fades in the first cake.
                     if (temp.name == "plate") {
 
-                        int total_ = cake[0].transform.childCount;
+                        int total = cake[0].transform.childCount;
 
-                        for (int i = 0; i < total_; i++) {
+                        for (int i = 0; i < total; i++) {
 
                             cake[0].transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 1f);
 

@@ -13,7 +13,7 @@ public class ScreenFader : MonoBehaviour
 	/// <summary>
 	/// Starts at 1 with direction -1, so each scene opens covered and fades in.
 	/// </summary>
-	private float a = 1f;
+	private float alpha = 1f;
 	/// <summary>
 	/// The low depth draws this fade over other OnGUI output.
 	/// </summary>
@@ -27,9 +27,9 @@ public class ScreenFader : MonoBehaviour
 
     void OnGUI()
 	{
-		a += this.FadingDirection * this.FadingSpeed * Time.deltaTime;
-		a = Mathf.Clamp01(a);
-		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, a);
+		alpha += this.FadingDirection * this.FadingSpeed * Time.deltaTime;
+		alpha = Mathf.Clamp01(alpha);
+		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		GUI.depth = this.Depth;
 		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), FadingTexture);
 	}
